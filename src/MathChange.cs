@@ -17,7 +17,7 @@ public static class MathChange
         }
         else if (result > BigInteger.Parse("1000000000000000000000000000"))//27位
         {
-            startnumber = result.ToString().Length - ("1000000000000000000000000000".ToString().Length - 1);
+            startnumber = result.ToString().Length - ("1000000000000000000000000000".Length - 1);
             return result.ToString().Insert(startnumber, ".").Substring(0, startnumber + 2) + "ae";
         }
         else if (result > BigInteger.Parse("1000000000000000000000000"))
