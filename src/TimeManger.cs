@@ -13,8 +13,7 @@ public static class TimeManger
 
     public static long OnAtGameTime()
     {
-        long _startTime = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalSeconds+300;
-        return _startTime;
+        return (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalSeconds+300;
     }
     public static long OnGetActionTime()
     {
@@ -24,10 +23,9 @@ public static class TimeManger
 
     public static BigInteger DateStringFromNow(string dt)
     {
-        string longstart=dt;
         DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        long strdt = long.Parse(longstart+ "0000000");
-        TimeSpan timeSpan = new TimeSpan(strdt);
+        long ticks = long.Parse(dt+ "0000000");
+        TimeSpan timeSpan = new TimeSpan(ticks);
         DateTime renewTime = startTime.Add(timeSpan);
         TimeSpan span = DateTime.Now - renewTime;
         int actiontime = (int)span.TotalSeconds > 86400 ? 86400 : (int)span.TotalSeconds;
