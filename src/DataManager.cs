@@ -68,39 +68,39 @@ public class DataManager
         if (levelbaseText.text != null)
         {
             Debug.Log("levelbaseText==="+levelbaseText.text);
-            DataJsonRoot myObject = JsonConvert.DeserializeObject<DataJsonRoot>(levelbaseText.text);
-            Debug.Log("levelbaseText ===" + myObject.LevelBase.Count);
-            foreach (LevelBase cc in myObject.LevelBase)
+            DataJsonRoot root = JsonConvert.DeserializeObject<DataJsonRoot>(levelbaseText.text);
+            Debug.Log("levelbaseText ===" + root.LevelBase.Count);
+            foreach (LevelBase row in root.LevelBase)
             {
-                cfg_LevelBase_list.Add(cc.Level, cc);
+                cfg_LevelBase_list.Add(row.Level, row);
             }
         }
         TextAsset BingLockBaseText = Resources.Load(ResPath.BingLockBasePath, typeof(TextAsset)) as TextAsset;
         if (BingLockBaseText.text != null)
         {
-            DataJsonRoot myObject = JsonConvert.DeserializeObject<DataJsonRoot>(BingLockBaseText.text);
-            foreach (BingLockBase cc in myObject.BingLockBase)
+            DataJsonRoot root = JsonConvert.DeserializeObject<DataJsonRoot>(BingLockBaseText.text);
+            foreach (BingLockBase row in root.BingLockBase)
             {
-                cfg_BingLockBase_list.Add(cc.ID, cc);
+                cfg_BingLockBase_list.Add(row.ID, row);
             }
         }
         TextAsset PlayerUpBaseText = Resources.Load("Configs/PlayerUpBase", typeof(TextAsset)) as TextAsset;
         if (PlayerUpBaseText.text != null)
         {
-            DataJsonRoot myObject = JsonConvert.DeserializeObject<DataJsonRoot>(PlayerUpBaseText.text);
-            foreach (PlayerUpBase cc in myObject.PlayerUpBase)
+            DataJsonRoot root = JsonConvert.DeserializeObject<DataJsonRoot>(PlayerUpBaseText.text);
+            foreach (PlayerUpBase row in root.PlayerUpBase)
             {
-                cfg_PlayerUpBase_number_list.Add(cc.TNumber, cc);
-                cfg_PlayerUpBase_gold_list.Add(cc.GoldNumber, cc);
+                cfg_PlayerUpBase_number_list.Add(row.TNumber, row);
+                cfg_PlayerUpBase_gold_list.Add(row.GoldNumber, row);
             }
         }
         TextAsset GameTipsBaseText = Resources.Load("Configs/GameTips", typeof(TextAsset)) as TextAsset;
         if (GameTipsBaseText.text != null)
         {
-            DataJsonRoot myObject = JsonConvert.DeserializeObject<DataJsonRoot>(GameTipsBaseText.text);
-            foreach (GameTips cc in myObject.GameTips)
+            DataJsonRoot root = JsonConvert.DeserializeObject<DataJsonRoot>(GameTipsBaseText.text);
+            foreach (GameTips row in root.GameTips)
             {
-                cfg_GameTips_list.Add(cc.ID, cc);
+                cfg_GameTips_list.Add(row.ID, row);
             }
         }
     }
